@@ -85,7 +85,10 @@ public class CharacterController : Collider
 
     public void Move(Vector3 motion)
     {
-        transform.position += motion;
+        if (enabled)
+        {
+            transform.position += motion;
+        }
         isGrounded = transform.position.y <= 0;
         if (isGrounded)
         {
