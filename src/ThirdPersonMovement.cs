@@ -119,14 +119,14 @@ public class ThirdPersonMovement : MonoBehaviour
                 
                 canDamaged = false;
 			}
-            if (other.CompareTag("BottomLimit"))
-            {
-                Debug.Log("bottom limit hit");
-                charController.enabled = false;
-                GameManager.instance.Respawn();
-                GameManager.instance.LifeLost();
-                canDamaged = false;
-            }
+        }
+        if (other.CompareTag("BottomLimit"))
+        {
+            Debug.Log("bottom limit hit");
+            charController.enabled = false;
+            GameManager.instance.Respawn();
+            GameManager.instance.LifeLost();
+            canDamaged = false;
         }
     }
 

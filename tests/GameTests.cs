@@ -11,7 +11,7 @@ public class GameTests
     [InlineData("B", "[Dance]")]
     [InlineData("S", "[] black platforms False True")]
     [InlineData("Enemy|Enemy", "lives 2")]
-    [InlineData("D|BottomLimit|D", "(0.60, 0.00, 0.00)")]
+    [InlineData("D|Enemy|BottomLimit|D", "(0.60, 0.00, 0.00)")]
     [InlineData("Enemy" + Cooldown + "Enemy" + Cooldown + "BottomLimit" + Cooldown + "S", "white platforms True False lives 0 game over")]
     public void Job(string frames, string expected)
     {
